@@ -6,6 +6,9 @@ using System.Windows.Forms;
 
 namespace MediaPlayer.PlayerCtrl
 {
+    //切换按钮单击的回掉处理
+    public delegate void OnButtonSwitchClickDelegate(object sender, EventArgs e);
+
     public partial class Player : UserControl
     {
         public Player()

@@ -6,6 +6,11 @@ using MediaPlayer.SearchEngine;
 
 namespace MediaPlayer.SearchCtrl
 {
+    //切换按钮单击的回掉处理
+    public delegate void OnButtonSwitchClick(object sender, EventArgs e);
+
+    //选中影视播放的回掉处理
+    public delegate void OnMediaSelectToPlayDelegate(object sender, string MediaUrl);
 
     public partial class Searcher : UserControl
     {
