@@ -58,6 +58,8 @@ namespace MediaPlayer.Stubs
                     StreamReader reader = new StreamReader(stream, Encoding.ASCII);
                     string[] request = (reader.ReadLine() ?? string.Empty).Split(' ');
                     while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                    // 像远程站点那样过一会儿才应答
+                    System.Threading.Thread.Sleep(100);
                     string body = request.Length < 2 ? null : Answer(new Uri(new Uri("http://localhost/"), request[1]));
                     byte[] data = GB2312.GetBytes(body ?? "not found");
                     byte[] head = Encoding.ASCII.GetBytes(string.Format("HTTP/1.1 {0}\r\nContent-Type: text/html; charset=gb2312\r\nContent-Length: {1}\r\nConnection: close\r\n\r\n",
@@ -85,7 +87,7 @@ namespace MediaPlayer.Stubs
             {
                 for (int n = 1; n <= int.Parse(title[2]); n++)
                 {
-                    sb.AppendLine(string.Format("<a href='/play/{0}-{1}.html'>第{1}集</a>", id, n));
+                    sb.AppendLine(string.Format("<a href='../play/{0}-{1}.html'>第{1}集</a>", id, n));
                 }
                 return sb.AppendLine("</body></html>").ToString();
             }
@@ -93,9 +95,11 @@ namespace MediaPlayer.Stubs
             int.TryParse(m.Groups[3].Value, out episode);
             if (episode < 1 || episode > int.Parse(title[2])) return null;
             string address = Address(title, episode);
-            if (m.Groups[1].Value == "js") return string.Format("var url = \"{0}\";", Escape(address));
+            if (m.Groups[1].Value == "js") return string.Format("var url = \"{0}\";\nvar size = url.match(/\\d+/);", Escape(address));
             if (title[3] == "page")
             {
+                // 直接写出地址的页面用 <meta charset="..."> 的写法声明编码
+                sb.Replace(PageHead, "<html><head><meta charset=\"gb2312\"></head><body>");
                 sb.AppendLine(string.Format("<a href=\"{0}\">{0}</a>", address));
             }
             else

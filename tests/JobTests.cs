@@ -36,6 +36,8 @@ namespace MediaPlayer.Tests
             Sites = new SiteStandIn(port, Path.Combine(folder, "catalogue.txt"));
             Sites.Start();
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+            // 替身与程序同在这个进程里：阻塞的下载不得占满线程池，让替身接不了连接
+            ThreadPool.SetMinThreads(32, 32);
         }
 
         [TestFixtureTearDown]
@@ -89,6 +91,9 @@ namespace MediaPlayer.Tests
         [Test]
         public void KeywordSearchListsEachAddressOnce()
         {
+            // 紧接着上一次搜索再搜，上一次的结果不得混入；两次回车之间消息循环照常运行
+            Search("friends");
+            Application.DoEvents();
             ListViewEx list = Search("avatar");
             Assert.IsTrue(WaitFor(() => list.Items.Count >= 2));
             WaitFor(() => false, 1000);
@@ -126,6 +131,8 @@ namespace MediaPlayer.Tests
         {
             Control movies = Find<Control>(Searcher, "MovieViewer");
             Control panel = movies.Parent;
+            // 页面还没有文档时浏览器就报告进度
+            Raise(Find<WebBrowser>(movies, "Web"), "OnProgressChanged", new WebBrowserProgressChangedEventArgs(0, 100));
             Raise(Find<LinkLabel>(Searcher, "link_TV"), "OnLinkClicked", Link(Find<LinkLabel>(Searcher, "link_TV")));
             Assert.AreSame(Find<Control>(Searcher, "TVViewer"), panel.Controls[0]);
             Raise(Find<LinkLabel>(Searcher, "link_Movie"), "OnLinkClicked", Link(Find<LinkLabel>(Searcher, "link_Movie")));

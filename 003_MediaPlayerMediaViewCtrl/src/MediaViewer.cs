@@ -85,7 +85,9 @@ namespace MediaPlayer.MediaViewCtrl
 
         private void Web_ProgressChanged(object sender, WebBrowserProgressChangedEventArgs e)
         {
-            AdjustDIV();
+            // Progress can be reported before the first document exists.
+            if (this.Web.Document != null)
+                AdjustDIV();
         }
 
        

@@ -64,12 +64,15 @@ namespace MediaPlayer.PlayerCtrl
         {
             // The resource name is resolved against the Player type's namespace, so moving either
             // breaks the lookup.
-            Button_Switch.Image = new Bitmap(GetType(), "Image.20.png");
+            // The replaced image is disposed once the new one is set.
+            using (Image Old = Button_Switch.Image)
+                Button_Switch.Image = new Bitmap(GetType(), "Image.20.png");
         }
 
         void Button_Switch_MouseEnter(object sender, EventArgs e)
         {
-            Button_Switch.Image = new Bitmap(GetType(), "Image.21.png");
+            using (Image Old = Button_Switch.Image)
+                Button_Switch.Image = new Bitmap(GetType(), "Image.21.png");
         }
 
         void Button_Switch_Click(object sender, EventArgs e)

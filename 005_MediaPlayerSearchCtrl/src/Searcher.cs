@@ -102,12 +102,15 @@ namespace MediaPlayer.SearchCtrl
         {
             // The resource name is resolved against the namespace of the runtime type, so a
             // subclass in another namespace looks elsewhere.
-            this.Button_Switch.Image = new System.Drawing.Bitmap(this.GetType(), "Image.10.png");
+            // The replaced image is disposed once the new one is set.
+            using (System.Drawing.Image Old = this.Button_Switch.Image)
+                this.Button_Switch.Image = new System.Drawing.Bitmap(this.GetType(), "Image.10.png");
         }
 
         private void Button_Switch_MouseEnter(object sender, EventArgs e)
         {
-            this.Button_Switch.Image = new System.Drawing.Bitmap(this.GetType(), "Image.11.png");
+            using (System.Drawing.Image Old = this.Button_Switch.Image)
+                this.Button_Switch.Image = new System.Drawing.Bitmap(this.GetType(), "Image.11.png");
         }
 
         private void Button_Switch_Click(object sender, EventArgs e)

@@ -4,6 +4,7 @@ using System.Text;
 using System.Security.Cryptography;
 using System.Web;
 using System.Net;
+using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Threading;
 namespace MediaPlayer.SearchEngine
@@ -12,6 +13,7 @@ namespace MediaPlayer.SearchEngine
     {
         public event OnSearchDataChangeDelegate OnSearchDataChange;
         private List<string> HistoryDataMemberList = new List<string>();
+        private int SearchVersion;
         public bool FilterEqualsMember { get; set; }
         public int TimeOut { get; set; }
         public override string ToString()
@@ -24,14 +26,16 @@ namespace MediaPlayer.SearchEngine
             // the framework default.
             ServicePointManager.DefaultConnectionLimit = 1024;
         }
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void BeginSearch(string KeyWord)
         {
-            // Clearing here while workers of an earlier search still run leaves their later
-            // results mixed into the new search.
+            // Each search gets a new number; workers of an earlier search still carry the old
+            // one, so NotifyUpdata drops what they report.
+            int Version = ++SearchVersion;
             HistoryDataMemberList.Clear();
-            ThreadPool.QueueUserWorkItem(Search, KeyWord);
+            ThreadPool.QueueUserWorkItem(State => Search(State, Version), KeyWord);
         }
-        private void Search(object Keyword)
+        private void Search(object Keyword, int Version)
         {
             string Key = Keyword as string;
 
@@ -43,7 +47,7 @@ namespace MediaPlayer.SearchEngine
                 {
                     foreach (string item in UrlList)
                     {
-                        ThreadPool.QueueUserWorkItem(GetMediaAddress, item);
+                        ThreadPool.QueueUserWorkItem(State => GetMediaAddress(State, Version), item);
                     }
                 }
             }
@@ -80,13 +84,13 @@ namespace MediaPlayer.SearchEngine
             }
             return UrlList;
         }
-        private void GetMediaAddress(object Url)
+        private void GetMediaAddress(object Url, int Version)
         {
             List<string> UrlList = GetPlayUrl(Url as string);
 
             foreach (string UrlItem in UrlList)
             {
-                 ThreadPool.QueueUserWorkItem(PrepareGetHashAddress, UrlItem);
+                 ThreadPool.QueueUserWorkItem(State => PrepareGetHashAddress(State, Version), UrlItem);
             }
         }
         private List<string> GetPlayUrl(string Url)
@@ -107,21 +111,18 @@ namespace MediaPlayer.SearchEngine
             if (Matches.Count > 0)
             {
 
-                Url = "http://" + Url.Replace("http://", string.Empty)
-                    .Split('/')[0];
+                // Each href is resolved against the page's own address, as a browser would.
+                Uri PageUrl = new Uri(Url);
                 foreach (Match item in Matches)
                 {
-                    // Lower-casing the whole href also lower-cases its path, which changes the
-                    // address on case-sensitive servers.
-                    string PlayUrl = Url + item.Value.ToLower()
-                        .Replace("href=", string.Empty)
-                        .TrimEnd('\'').TrimStart('\'');
+                    string PlayUrl = new Uri(PageUrl, item.Value.Substring("href=".Length)
+                        .TrimEnd('\'').TrimStart('\'')).AbsoluteUri;
                     PlayUrlList.Add(PlayUrl);
                 }
             }
             return PlayUrlList;
         }
-        private void PrepareGetHashAddress(object Url)
+        private void PrepareGetHashAddress(object Url, int Version)
         {
             string UrlString = Url as string;
             WebClientEx _web = new WebClientEx(TimeOut);
@@ -135,23 +136,31 @@ namespace MediaPlayer.SearchEngine
                 MatchCollection Matches = Regex.Matches(UrlText, RegJs, RegexOptions.IgnoreCase);
                 if (Matches.Count > 0)
                 {
-                    UrlString = "http://" + UrlString.Replace("http://", string.Empty)
-                        .Split('/')[0];
+                    Uri PageUrl = new Uri(UrlString);
                     foreach (Match item in Matches)
                     {
-                        string SafeJsAddress = UrlString + item.Value.ToLower()
-                            .Replace("src=", string.Empty).TrimEnd('"').TrimStart('"');
+                        string SafeJsAddress = new Uri(PageUrl, item.Value.Substring("src=".Length)
+                            .TrimEnd('"').TrimStart('"')).AbsoluteUri;
                         UrlText = HttpUtility.UrlDecode(_web.DownloadString(SafeJsAddress))
                             .Replace("%u", "\\u");
-                        UrlText = Regex.Unescape(UrlText);
-                        NotifyUpdata(GetHashAddress(UrlText));
+                        try
+                        {
+                            UrlText = Regex.Unescape(UrlText);
+                        }
+                        catch (ArgumentException)
+                        {
+                            // A script escape that Unescape does not know (such as \d in a regex
+                            // literal) leaves the text as it is; GetHashAddress unescapes each match.
+                        }
+                        NotifyUpdata(GetHashAddress(UrlText), Version);
                     }
                 }
             }
             else
             {
-                NotifyUpdata(HashAddressList);
+                NotifyUpdata(HashAddressList, Version);
             }
+            _web.Dispose();
         }
         private List<string> GetHashAddress(string UrlString)
         {
@@ -168,18 +177,17 @@ namespace MediaPlayer.SearchEngine
             }
             return DownLoadAddressList;
         }
-        private void NotifyUpdata(List<string> AddressList)
+        // Synchronised: the history list is shared by every worker thread and by BeginSearch.
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        private void NotifyUpdata(List<string> AddressList, int Version)
         {
-            if (AddressList.Count > 0)
+            if (AddressList.Count > 0 && Version == SearchVersion)
             {
                 List<string> TempDataList = new List<string>();
                 foreach (string item in AddressList)
                 {
                     if (FilterEqualsMember)
                     {
-                        // The history list is shared by every worker thread through NotifyUpdata,
-                        // and List<T> is not synchronised, so concurrent calls can interleave
-                        // checks and additions.
                         if (!TempDataList.Contains(item) && !HistoryDataMemberList.Contains(item))
                         {
                             TempDataList.Add(item);
@@ -245,10 +253,10 @@ namespace MediaPlayer.SearchEngine
                 string StringData = Encoding.Default.GetString(DataByte);
                 string CharSet = "charset=.+?\"";
                 // Takes the text after "charset=" up to the next double quote, e.g.
-                // `charset=gb2312"` gives "gb2312"; a charset value followed by other attributes
-                // before the quote is not trimmed.
+                // `charset=gb2312"` and `charset="gb2312"` both give "gb2312"; a charset value
+                // followed by other attributes before the quote is not trimmed.
                 string CharSetResult = Regex.Match(StringData, CharSet, RegexOptions.IgnoreCase).Value
-                    .TrimEnd('"').ToLower().Replace("charset=", string.Empty);
+                    .TrimEnd('"').ToLower().Replace("charset=", string.Empty).TrimStart('"');
                 if (!string.IsNullOrEmpty(CharSetResult))
                 {
                     //chartset存在则 以正确解码
