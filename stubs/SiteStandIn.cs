@@ -1,4 +1,4 @@
-// 替身：代替搜索引擎 www.sogou.com 和它找到的影视站点，只在本机 127.0.0.1 上应答 Enginer (006) 所读的页面。
+// 替身：代替搜索引擎 www.sogou.com 和它找到的影视站点，只在本机 127.0.0.1 上应答 Enginer 所读的页面。
 // 程序经 Mono 的 http_proxy 设置把所有请求交给它，代码中的网址不变。片库来自旁边的 catalogue.txt。
 using System;
 using System.Collections.Generic;
