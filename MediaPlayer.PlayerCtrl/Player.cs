@@ -66,13 +66,13 @@ namespace MediaPlayer.PlayerCtrl
             // breaks the lookup.
             // The replaced image is disposed once the new one is set.
             using (Image Old = Button_Switch.Image)
-                Button_Switch.Image = new Bitmap(GetType(), "Image.20.png");
+                Button_Switch.Image = new Bitmap(GetType(), "Switch.png");
         }
 
         void Button_Switch_MouseEnter(object sender, EventArgs e)
         {
             using (Image Old = Button_Switch.Image)
-                Button_Switch.Image = new Bitmap(GetType(), "Image.21.png");
+                Button_Switch.Image = new Bitmap(GetType(), "SwitchHover.png");
         }
 
         void Button_Switch_Click(object sender, EventArgs e)

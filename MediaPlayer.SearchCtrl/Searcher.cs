@@ -104,13 +104,13 @@ namespace MediaPlayer.SearchCtrl
             // subclass in another namespace looks elsewhere.
             // The replaced image is disposed once the new one is set.
             using (System.Drawing.Image Old = this.Button_Switch.Image)
-                this.Button_Switch.Image = new System.Drawing.Bitmap(this.GetType(), "Image.10.png");
+                this.Button_Switch.Image = new System.Drawing.Bitmap(this.GetType(), "Switch.png");
         }
 
         private void Button_Switch_MouseEnter(object sender, EventArgs e)
         {
             using (System.Drawing.Image Old = this.Button_Switch.Image)
-                this.Button_Switch.Image = new System.Drawing.Bitmap(this.GetType(), "Image.11.png");
+                this.Button_Switch.Image = new System.Drawing.Bitmap(this.GetType(), "SwitchHover.png");
         }
 
         private void Button_Switch_Click(object sender, EventArgs e)
