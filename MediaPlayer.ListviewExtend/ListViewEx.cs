@@ -54,25 +54,25 @@ namespace MediaPlayer.ListviewExtend
              */
             protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
             {                
-                SubItemEx temHLVSubItem = e.SubItem as SubItemEx;
+                SubItemEx subItem = e.SubItem as SubItemEx;
 
                 // The image is scaled 40 pixels wider than the cell, matching the column being 40
                 // narrower than the control.
-                using (var backImaget = new Bitmap(this.SubItemBackgroundImage, new Size(e.Bounds.Width + 40, e.Bounds.Height)))
+                using (var backImage = new Bitmap(this.SubItemBackgroundImage, new Size(e.Bounds.Width + 40, e.Bounds.Height)))
                 {   
                     //子项队列属性
-                    var fileLenth = Convert.ToInt64(Regex.Match(temHLVSubItem.URL, @"\d+").Value);
+                    var fileLength = Convert.ToInt64(Regex.Match(subItem.URL, @"\d+").Value);
                     // Bytes over 1024*1024, two decimals: 5242880 gives " [5.00M]".
-                    string lenthkb = string.Format(" [{0}M]", ((float)fileLenth / (1024F * 1024)).ToString("f2"));
+                    string lengthText = string.Format(" [{0}M]", (fileLength / (1024F * 1024)).ToString("f2"));
                     // The value needs at least three '|'-separated fields, or the index throws.
-                    string publicinfo = temHLVSubItem.URL.Split('|')[2];
+                    string fileName = subItem.URL.Split('|')[2];
 
-                    e.Graphics.DrawImage(backImaget, e.Bounds.Location);
+                    e.Graphics.DrawImage(backImage, e.Bounds.Location);
                     e.Graphics.DrawRectangle(Pens.LightSteelBlue, new Rectangle(e.Bounds.Location, new Size(e.Bounds.Width + 40, e.Bounds.Height)));
                     // The row number is 1-based and always drawn at x 10, whatever the column
                     // offset.
                     e.Graphics.DrawString((e.ItemIndex + 1).ToString(), this.SubItemFont, Brushes.Yellow, 10, e.Bounds.Y + this.Font.Size * 0.4f);
-                    e.Graphics.DrawString(publicinfo + lenthkb, this.SubItemFont, Brushes.White, e.Bounds, this.SubItemStringFormat);
+                    e.Graphics.DrawString(fileName + lengthText, this.SubItemFont, Brushes.White, e.Bounds, this.SubItemStringFormat);
                 }
             }
 
