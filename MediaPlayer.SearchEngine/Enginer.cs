@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using System.Security.Cryptography;
 using System.Web;
 using System.Net;
 using System.Runtime.CompilerServices;
@@ -63,8 +62,8 @@ namespace MediaPlayer.SearchEngine
             }
             // The search engine expects its query in GB2312, so the keyword is URL-encoded with
             // that encoding, not UTF-8.
-            Encoding CodeKeyWord = Encoding.GetEncoding("gb2312");
-            KeyWord = HttpUtility.UrlEncode(KeyWord, CodeKeyWord);
+            Encoding KeyWordEncoding = Encoding.GetEncoding("gb2312");
+            KeyWord = HttpUtility.UrlEncode(KeyWord, KeyWordEncoding);
             string UrlText = string.Format("http://www.sogou.com/sogou?query={0}", KeyWord);
             using (WebClientEx _web = new WebClientEx(TimeOut))
             {
@@ -162,12 +161,12 @@ namespace MediaPlayer.SearchEngine
             }
             _web.Dispose();
         }
-        private List<string> GetHashAddress(string UrlString)
+        private List<string> GetHashAddress(string UrlText)
         {
             List<string> DownLoadAddressList = new List<string>();
             string RegHashList = "bdhd://\\d+?\\|\\w{32}\\|.+?\\.rmvb";
 
-            MatchCollection Matches = Regex.Matches(UrlString, RegHashList, RegexOptions.IgnoreCase);
+            MatchCollection Matches = Regex.Matches(UrlText, RegHashList, RegexOptions.IgnoreCase);
             if (Matches.Count > 0)
             {
                 foreach (Match item in Matches)
@@ -215,7 +214,6 @@ namespace MediaPlayer.SearchEngine
 
         public WebClientEx()
         {
-            return;
         }
         public WebClientEx(int Timeout)
         {
