@@ -74,7 +74,7 @@ namespace MediaPlayer.MediaViewCtrl
                 // Example: title="Foo" loses its prefix to give Foo", then the trailing quote is
                 // trimmed to give Foo. With no match both values are empty and nothing is
                 // reported.
-                String TitleString = Regex.Match(MovieName, @pattern).Value.Replace("title=\"", String.Empty);
+                String TitleString = Regex.Match(MovieName, pattern).Value.Replace("title=\"", String.Empty);
                 MovieName = TitleString.TrimEnd(new char[] { '"' });
                 if (!String.IsNullOrEmpty(MovieName))
                 {

@@ -15,11 +15,11 @@ namespace MediaPlayer.PlayerCtrl
             base.Dispose(disposing);
         }
 
-        #region 形成的編碼的 組件設計師
+        #region 组件设计器生成的代码
 
         /// <summary>
-        /// 設計師支援所需的方法 - 不要
-        /// 修改這個方法的內容
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
         /// </summary>
 
         private void InitializeComponent()

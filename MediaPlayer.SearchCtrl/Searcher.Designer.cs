@@ -37,7 +37,7 @@ namespace MediaPlayer.SearchCtrl
             this.splitContainer  = new System.Windows.Forms.SplitContainer();
             this.MovieViewer     = new MediaPlayer.MediaViewCtrl.MediaViewer();
             this.listViewEx      = new MediaPlayer.ListviewExtend.ListViewEx();
-            this.columnHeader1   = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
+            this.columnHeader1   = new System.Windows.Forms.ColumnHeader();
             this.TVViewer        = new MediaPlayer.MediaViewCtrl.MediaViewer();
             this.link_SearchResult   = new System.Windows.Forms.LinkLabel();
             this.link_TV             = new System.Windows.Forms.LinkLabel();
@@ -163,7 +163,7 @@ namespace MediaPlayer.SearchCtrl
             this.link_SearchResult.ActiveLinkColor = System.Drawing.Color.Gray;
             this.link_SearchResult.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.link_SearchResult.AutoSize = true;
-            this.link_SearchResult.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(48)))), ((int)(((byte)(48)))), ((int)(((byte)(48)))));
+            this.link_SearchResult.BackColor = System.Drawing.Color.FromArgb(48, 48, 48);
             this.link_SearchResult.Cursor = System.Windows.Forms.Cursors.Hand;
             this.link_SearchResult.Font   = new System.Drawing.Font("宋体", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.link_SearchResult.LinkColor = System.Drawing.Color.White;
